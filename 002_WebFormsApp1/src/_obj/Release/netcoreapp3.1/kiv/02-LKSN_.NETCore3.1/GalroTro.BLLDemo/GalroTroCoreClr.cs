@@ -1,0 +1,7 @@
+namespace GalroTro.BLLDemo
+{
+    public class GalroTroCoreClr
+    {
+        public readonly object dalClassObj = new GalroTro.DALDemo.Core();
+    }
+}
