@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -10,11 +11,14 @@ namespace GalroTro.DALDemo
     public class Core
     {
         private static readonly Aes aes = Aes.Create();
-        private static readonly byte[] iv = Encoding.UTF8.GetBytes("GalroTro.DAL.IV.");
 
         static Core()
         {
-            aes.Key = Encoding.UTF8.GetBytes("GalroTro.DALDemo.Core.AES256.Key");
+            if (!File.Exists("GalroTro.key"))
+            {
+                File.WriteAllBytes("GalroTro.key", aes.Key);
+            }
+            aes.Key = File.ReadAllBytes("GalroTro.key");
         }
 
         public int ExecuteNonQuery(string cmdText, List<SQLiteParameter> commandParameters)
@@ -34,12 +38,14 @@ namespace GalroTro.DALDemo
 
         public string Encrypt(string str)
         {
-            return Convert.ToBase64String(aes.EncryptCbc(Encoding.UTF8.GetBytes(str), iv));
+            byte[] iv = RandomNumberGenerator.GetBytes(16);
+            return Convert.ToBase64String([.. iv, .. aes.EncryptCbc(Encoding.UTF8.GetBytes(str), iv)]);
         }
 
         public string Decrypt(string str)
         {
-            return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(str), iv));
+            byte[] bytes = Convert.FromBase64String(str);
+            return Encoding.UTF8.GetString(aes.DecryptCbc(bytes.AsSpan(16), bytes.AsSpan(0, 16)));
         }
 
         private static SQLiteCommand CreateCommand(string cmdText, List<SQLiteParameter> commandParameters)
