@@ -31,14 +31,12 @@ namespace GalroTro.BLLDemo
 
         public static string Encrypt(string str)
         {
-            str = dalEncrypt.Invoke(dalClassObj, new object[] { str }).ToString();
-            return str;
+            return dalEncrypt.Invoke(dalClassObj, new object[] { str }).ToString();
         }
 
         public static string Decrypt(string str)
         {
-            str = dalDecrypt.Invoke(dalClassObj, new object[] { str }).ToString();
-            return str;
+            return dalDecrypt.Invoke(dalClassObj, new object[] { str }).ToString();
         }
     }
 }
